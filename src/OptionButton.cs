@@ -137,13 +137,13 @@ public class OptionButton : MonoBehaviour {
 
         switch (goodIndex)
         {
-            case 1:
+            case 0:
                 gameManager.recoverLifeSpeed = recoverLifeSpeed;
                 break;
-            case 2:
+            case 1:
                 gameManager.XpRate = XpRate;
                 break;
-            case 3:
+            case 2:
                 gameManager.feverSpeedRate = feverSpeedRate;
                 break;
         }

@@ -28,10 +28,9 @@ public class messageFace : MonoBehaviour {
 	/// </summary>
 	void SetWindow(string msg) {
 		string[] lines = msg.Split ('\n');
+		maxLength = -1;
 		for (int i = 0; i < lines.Length; i++) {
 			int length = lines [i].Length;
-			// maxLength is never reset, so a shorter message after a longer one keeps the wider
-			// bubble.
 			if (length > maxLength) {
 				maxLength = length;
 			}
