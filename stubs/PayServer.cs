@@ -82,6 +82,7 @@ public class PayServer : IDisposable
 			paid[orderId] = false;
 			return JsonSerializer.Serialize(new Dictionary<string, string> {
 				{ "OlderID", orderId }, { "GoodsID", value }, { "GoodsName", form.GetValueOrDefault("GoodsName", string.Empty) },
+				{ "PayWay", form.GetValueOrDefault("PayWay", string.Empty) },
 				{ "PayTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") } });
 		case "/query":
 			return form.TryGetValue("OlderID", out value) && paid.GetValueOrDefault(value) ? "1" : "0";
