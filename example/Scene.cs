@@ -146,7 +146,7 @@ public static class Scene
 		shopScript.newsp = new[] { Art("shop_bg"), Art("shop_bg_admove") };
 		shopScript.ShopQFS = Make("ShopQFS", window, false);
 		shopScript.ShopADMove = Make("ShopADMove", window, false);
-		Label("title", window, "STR_SHOP", true);
+		Label("shopTitle", window, "STR_SHOP", true);
 
 		GameObject select = Make("PaySelect", window);
 		PaySelect paySelect = select.AddComponent<PaySelect>();
@@ -168,7 +168,7 @@ public static class Scene
 	{
 		GameObject window = Make("OptionWindow", canvas);
 		OptionButton options = window.AddComponent<OptionButton>();
-		Label("title", window, "STR_OPTION", true).gameObject.AddComponent<setFont>().type = fontManager.FONTTYPE.BOLD;
+		Label("optionTitle", window, "STR_OPTION", true).gameObject.AddComponent<setFont>().type = fontManager.FONTTYPE.BOLD;
 		options.bgmButtonObj = Toggle("bgmButton", window);
 		options.seButtonObj = Toggle("seButton", window);
 		options.pushButtonObj = Toggle("pushButton", window);
