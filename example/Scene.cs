@@ -110,7 +110,8 @@ public static class Scene
 		Shop(canvas);
 		Options(canvas);
 		int[][] customerIds = { new int[0], new[] { 3, 4 }, new[] { 5, 6 }, new int[0] };
-		for (int i = 0; i < customerIds.Length; i++) {
+		for (int i = 0; i < customerIds.Length; i++)
+		{
 			GameObject page = Make("pageButton" + i, canvas);
 			page.AddComponent<Image>().sprite = Art("page_off");
 			pageButton tab = page.AddComponent<pageButton>();
@@ -153,7 +154,8 @@ public static class Scene
 		paySelect.PaySelectRoot = Make("PaySelectRoot", select, false);
 		Label("text", paySelect.PaySelectRoot, "请选择支付方式");
 		string[] names = { "不倒翁", "招财猫", "七福神", "付费去广告" };
-		for (int i = 1; i <= names.Length; i++) {
+		for (int i = 1; i <= names.Length; i++)
+		{
 			GameObject item = Make("shopButton" + i, window);
 			shopButton button = item.AddComponent<shopButton>();
 			button.index = i;

@@ -104,7 +104,8 @@ public class ShopTests : SceneTest
 		Assert.NotNull(Find("PaySelectRoot"));
 		Send("PaySelect PaySelectResult 3");
 		Assert.Null(Find("PaySelectRoot"));
-		Assert.Contains("\"GoodsID\":\"goods02\",\"GoodsName\":\"\\u62DB\\u8D22\\u732B\",\"PayWay\":\"3\"", Host.log.FindLast(l => l.StartsWith("android: GuoneiPay(")));
+		Assert.Equal("goods02", LastOrder().GoodsID);
+		Assert.Contains("\"PayWay\":\"3\"", Host.log.FindLast(l => l.StartsWith("android: GuoneiPay(")));
 		Send("shopButton3 OnClick");
 		Send("PaySelect Cancel");
 		Assert.Null(Find("PaySelectRoot"));

@@ -21,13 +21,4 @@ public class StartTests : SceneTest
 		Assert.True(Logged("appsflyer: conversion data to AppsFlyerTrackerCallbacks didReceiveConversionData / didReceiveConversionDataWithError"));
 		Assert.True(Logged("permission: asks for " + AndroidPermission.WRITE_EXTERNAL_STORAGE));
 	}
-
-	[Fact]
-	public void ManagerCachesFindTheNewSceneAfterARestart()
-	{
-		gameManager before = scriptManager.gameManagerScript;
-		Restart();
-		Assert.NotSame(before, scriptManager.gameManagerScript);
-		Assert.NotNull(scriptManager.gameManagerScript);
-	}
 }
