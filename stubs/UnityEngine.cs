@@ -141,7 +141,8 @@ namespace UnityEngine
 
 		internal GameObject Clone(Dictionary<Object, Object> copies)
 		{
-			GameObject clone = new GameObject(name) { activeSelf = activeSelf };
+			// Built inactive, so that no Awake runs before the references are remapped.
+			GameObject clone = new GameObject(name) { activeSelf = false };
 			copies[this] = clone;
 			copies[transform] = clone.transform;
 			clone.transform.localPosition = transform.localPosition;
@@ -156,6 +157,7 @@ namespace UnityEngine
 			}
 			foreach (Transform child in transform.children)
 				child.gameObject.Clone(copies).transform.SetParent(clone.transform);
+			clone.activeSelf = activeSelf;
 			return clone;
 		}
 	}
