@@ -17,7 +17,7 @@ public static class Program
 			{
 				if (line.Trim() == "look")
 					Console.Write(Host.Render());
-				else
+				else if (line.Trim().Length > 0)
 					Send(line);
 			}
 		}
@@ -29,7 +29,7 @@ public static class Program
 		string[] words = line.Trim().Split(' ', 3);
 		GameObject target = GameObject.Find(words[0]);
 		if (words.Length < 2 || target == null)
-			Console.WriteLine(words[0].Length == 0 ? string.Empty : "no active object and method in: " + line);
+			Console.WriteLine("no active object and method in: " + line);
 		else if (words.Length == 3)
 			target.SendMessage(words[1], words[2].Replace("\\n", "\n"));
 		else
