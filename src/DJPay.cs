@@ -76,19 +76,19 @@ public class DJPay : MonoBehaviour {
 	//支付済みなら購入して订单を消す。未支付なら订单を残し、もう一度買えるようにする
 	void QueryResult (string OlderID, WWW www) {
 		string key = PlayerID + "OldOlder";
-		string GoodsID = GetGoodsID (key, OlderID);
-		if (string.IsNullOrEmpty (www.error) && www.text.Equals ("1")) {
-			ClearSomeOne (key, OlderID);
-			MrN.Instance.UpdatePayStatus (GoodsID, 1);
-			return;
-		}
 		MrNOlderList olders = Load (key);
 		MrNOlder older = olders.Find (OlderID);
-		if (older != null) {
-			older.ConfirmTimes++;
-			Save (key, olders);
+		if (older == null) {
+			return;
 		}
-		MrN.Instance.UpdatePayStatus (GoodsID, -4);
+		bool isPaid = string.IsNullOrEmpty (www.error) && www.text.Equals ("1");
+		if (isPaid) {
+			olders.Olders.Remove (older);
+		} else {
+			older.ConfirmTimes++;
+		}
+		Save (key, olders);
+		MrN.Instance.UpdatePayStatus (older.GoodsID, isPaid ? 1 : -4);
 	}
 
 	//登录後、このプレイヤーの未完成订单をすべて查询し直す

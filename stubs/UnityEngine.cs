@@ -169,7 +169,7 @@ namespace UnityEngine
 
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 
-		internal virtual Component Copy()
+		internal Component Copy()
 		{
 			Component copy = (Component)MemberwiseClone();
 			if (copy is MonoBehaviour b)
