@@ -50,13 +50,13 @@ public class messageFace : MonoBehaviour {
 			x *= -1.0f;
 			x += 60.0f;
 
-			rcTrans.position = new Vector3(x, rcTrans.localPosition.y, rcTrans.localPosition.z);
+			rcTrans.localPosition = new Vector3(x, rcTrans.localPosition.y, rcTrans.localPosition.z);
 		} else {
 			float x = Mathf.Max (640.0f - rcTrans.sizeDelta.x, 0.0f);
 			x /= 2.0f;
 			x -= 60.0f;
 			
-			rcTrans.position = new Vector3(x, rcTrans.localPosition.y, rcTrans.localPosition.z);
+			rcTrans.localPosition = new Vector3(x, rcTrans.localPosition.y, rcTrans.localPosition.z);
 		}
 
 		//テキスト位置の変更

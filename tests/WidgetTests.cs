@@ -86,6 +86,15 @@ public class WidgetTests : SceneTest
 	}
 
 	[Fact]
+	public void BubbleStandsInTheCanvasUnitsWhereverTheCanvasIs()
+	{
+		Find("Canvas").transform.position = new Vector3(320.0f, 568.0f, 0.0f);
+		Send("BUBBLE SetWindow abc");
+		Send("BUBBLE SetWindow abc");
+		Assert.Equal(new Vector3(-214.0f, 0.0f, 0.0f), Find("BUBBLE").transform.localPosition);
+	}
+
+	[Fact]
 	public void BubbleFadesPanelAndText()
 	{
 		Send("BUBBLE SetAlpha 0.5");
