@@ -3,13 +3,14 @@
 // test's own call (MarkPaid, AddCode) marks an order paid or adds a code. It grants nothing itself.
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.Json;
 using System.Threading.Tasks;
+using System.Web;
 
 public class PayServer : IDisposable
 {
@@ -70,26 +71,25 @@ public class PayServer : IDisposable
 		}
 	}
 
-	string Answer(string path, Dictionary<string, string> form, ref int status)
+	string Answer(string path, NameValueCollection form, ref int status)
 	{
-		string value;
 		switch (path)
 		{
 		case "/order":
-			if (!form.TryGetValue("GoodsID", out value) || value.Length == 0)
+			if (string.IsNullOrEmpty(form["GoodsID"]))
 				break;
 			string orderId = Guid.NewGuid().ToString("N");
 			paid[orderId] = false;
 			return JsonSerializer.Serialize(new Dictionary<string, string> {
-				{ "OlderID", orderId }, { "GoodsID", value }, { "GoodsName", form.GetValueOrDefault("GoodsName", string.Empty) },
-				{ "PayWay", form.GetValueOrDefault("PayWay", string.Empty) },
+				{ "OlderID", orderId }, { "GoodsID", form["GoodsID"] }, { "GoodsName", form["GoodsName"] ?? string.Empty },
+				{ "PayWay", form["PayWay"] ?? string.Empty },
 				{ "PayTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") } });
 		case "/query":
-			return form.TryGetValue("OlderID", out value) && paid.GetValueOrDefault(value) ? "1" : "0";
+			return paid.GetValueOrDefault(form["OlderID"] ?? string.Empty) ? "1" : "0";
 		case "/huawei":
-			return form.TryGetValue("out_trade_no", out value) && paid.GetValueOrDefault(value) ? "1" : "0";
+			return paid.GetValueOrDefault(form["out_trade_no"] ?? string.Empty) ? "1" : "0";
 		case "/duihuanma":
-			if (form.TryGetValue("Code", out value) && codes.Remove(value, out string goods))
+			if (codes.Remove(form["Code"] ?? string.Empty, out string goods))
 				return goods;
 			status = 400;
 			return "兑换码无效。";
@@ -98,12 +98,8 @@ public class PayServer : IDisposable
 		return "请求有误。";
 	}
 
-	static Dictionary<string, string> Form(HttpListenerRequest request)
+	static NameValueCollection Form(HttpListenerRequest request)
 	{
-		string body = new StreamReader(request.InputStream, Encoding.UTF8).ReadToEnd();
-		return body.Split('&', StringSplitOptions.RemoveEmptyEntries).Select(pair => pair.Split('=', 2))
-			.ToDictionary(pair => Decode(pair[0]), pair => pair.Length > 1 ? Decode(pair[1]) : string.Empty);
+		return HttpUtility.ParseQueryString(new StreamReader(request.InputStream, Encoding.UTF8).ReadToEnd());
 	}
-
-	static string Decode(string s) { return Uri.UnescapeDataString(s.Replace('+', ' ')); }
 }
