@@ -36,9 +36,6 @@ public class permissionChecker : MonoBehaviour {
 
 	public bool getPermission (string permission) {
 
-		// ln is not used below.
-		localizeManager ln = GameObject.Find ("localizeManager").GetComponent<localizeManager>();
-
 		Debug.Log ("CheckPermission...");
 		// Uses Android Java classes, so this only works on an Android device.
 		using (AndroidJavaClass player = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
@@ -70,7 +67,6 @@ public class permissionChecker : MonoBehaviour {
 
 		//エラー文章表示
 		NativeDialogs.Instance.ShowMessageBox(string.Empty, writePermissionInfo, new string[] {ok}, false, (button) => {
-			var buttonMsg = "Pressed button is "+button;
 			// The callback gets the button label, so it is compared with the translated ok text.
 			if (button == ok) {
 				requestPermission();
