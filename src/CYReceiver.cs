@@ -63,9 +63,9 @@ public class CYReceiver : MonoBehaviour
         Title.isShowAD = strs[1].Equals("true");
     }
 
-    void SetGameShowVersion(string verint)
+    void SetGameShowVersion(string version)
     {
-        Title.SetVersion(verint);
+        Title.SetVersion(version);
         
     }
     

@@ -17,7 +17,7 @@ public class PageButtonNewMark : MonoBehaviour
 
     void Update()
     {
-        bool isNow = false;
+        bool isNew = false;
         switch (myPageIndex)
         {
             case 0:
@@ -26,7 +26,7 @@ public class PageButtonNewMark : MonoBehaviour
                 {
                     if (scriptManager.eventDataManagerScript.isNew(8, i))
                     {
-                        isNow = scriptManager.eventDataManagerScript.isNew(8, i);
+                        isNew = scriptManager.eventDataManagerScript.isNew(8, i);
                         break;
 
                     }
@@ -39,7 +39,7 @@ public class PageButtonNewMark : MonoBehaviour
                 {
                     if (scriptManager.customerManagerScript.isNew(customerId[i]))
                     {
-                        isNow = true;
+                        isNew = true;
                         break;
                     }
                     else
@@ -48,7 +48,7 @@ public class PageButtonNewMark : MonoBehaviour
                         {
                             if (scriptManager.eventDataManagerScript.isNew(customerId[i] - 2, y))
                             {
-                                isNow = true;
+                                isNew = true;
                                 break;
                             }
                         }
@@ -65,7 +65,7 @@ public class PageButtonNewMark : MonoBehaviour
 
         }
 
-        newMark.SetActive(isNow);
+        newMark.SetActive(isNew);
 
     }
 }

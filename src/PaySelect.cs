@@ -37,11 +37,11 @@ public class PaySelect : MonoBehaviour
         PaySelectRoot.SetActive(false);
     }
 
-    public void PaySelectResult(int paway)
+    public void PaySelectResult(int payWay)
     {
         if (IsPay != null)
         {
-            IsPay(paway);
+            IsPay(payWay);
         }
 
         PaySelectRoot.SetActive(false);
